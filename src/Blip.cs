@@ -118,8 +118,9 @@ namespace Velsarex.MXO.Blipper
 		{
 			byte[] buffers = new byte[2];
 			s.Read( buffers, 0, 2 );
-			// The prefix counts UTF-16 characters, so it is doubled to get the byte count.
-			int nameLength = checked( BitConverter.ToInt16(buffers,0)*2 );
+			// The prefix is the unsigned count that Write writes. It counts UTF-16 characters, so it
+			// is doubled to get the byte count.
+			int nameLength = checked( BitConverter.ToUInt16(buffers,0)*2 );
 			byte[] nameBytes = new byte[nameLength];
 			s.Read( nameBytes, 0, nameLength );
 			Name = System.Text.Encoding.Unicode.GetString( nameBytes, 0, nameLength );
