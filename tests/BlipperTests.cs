@@ -112,14 +112,21 @@ namespace Velsarex.MXO.Blipper.Tests
 			Assert.Fail( "No button " + text + " on " + f.Text );
 		}
 
+		/// <summary>The file dialog's name field: its one editable drop-down.</summary>
+		private static Control FileName( Form f )
+		{
+			foreach( Control c in f.Controls )
+				if( c is ComboBox && ((ComboBox) c).DropDownStyle == ComboBoxStyle.DropDown )
+					return c;
+			return null;
+		}
+
 		/// <summary>Types the path into the file dialog's name field and accepts it.</summary>
 		private void ChooseFile( string title, string path )
 		{
 			WhenShown( title, delegate( Form f )
 			{
-				foreach( Control c in f.Controls )
-					if( c is ComboBox && ((ComboBox) c).DropDownStyle == ComboBoxStyle.DropDown )
-						c.Text = path;
+				FileName( f ).Text = path;
 				((Button) f.AcceptButton).PerformClick();
 			} );
 		}
@@ -245,10 +252,9 @@ namespace Velsarex.MXO.Blipper.Tests
 			string path = Path.Combine( _dir, "new.cfg" );
 			WhenShown( "Save Blip File", delegate( Form f )
 			{
-				foreach( Control c in f.Controls )
-					if( c is ComboBox && ((ComboBox) c).DropDownStyle == ComboBoxStyle.DropDown )
-						offered = c.Text;
-				ChooseFile( "Save Blip File", path );
+				offered = FileName( f ).Text;
+				FileName( f ).Text = path;
+				((Button) f.AcceptButton).PerformClick();
 			} );
 			Click( 0, 3 );
 			Assert.AreEqual( "pblip.cfg", offered );
