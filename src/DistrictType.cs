@@ -22,7 +22,7 @@ namespace Velsarex.MXO.Blipper
 		Ashencourte = 0x1E4,
 
 		/// <summary>Blip is in the Widows Moor district.</summary>
-		WidowsMoor = 0x1F6,
+		WidowsMoor = 0x1F5,
 
 		/// <summary>Blip is in the 110 district.</summary>
 		OneZero = 0x1F7,

@@ -762,7 +762,7 @@ namespace Velsarex.MXO.Blipper
 			// 
 			this.dialogSave.DefaultExt = "cfg";
 			this.dialogSave.FileName = "pblip.cfg";
-			this.dialogSave.Filter = "MXO Config Files (*.cfg)|pblip.cfg|All Files (*.*)|*.*";
+			this.dialogSave.Filter = "MXO Config Files (*.cfg)|*.cfg|All Files (*.*)|*.*";
 			this.dialogSave.Title = "Save Blip File";
 			// 
 			// mnuOptions

@@ -412,12 +412,12 @@ namespace Velsarex.MXO.Blipper.Tests
 		public void FileFormat_ReadsBackWhatItWrites()
 		{
 			string path = Path.Combine( _dir, "long.cfg" );
-			WriteFile( path, NewBlip( new string( 'n', 40000 ), DistrictType.OneZero, 1234.5678 ), NewBlip( "", DistrictType.ZeroOne, -0.25 ) );
+			WriteFile( path, NewBlip( new string( 'n', 40000 ), DistrictType.OneZero, 1234.5678 ), NewBlip( "", DistrictType.WidowsMoor, -0.25 ) );
 			BlipCollection read = ReadFile( path );
 			Assert.AreEqual( 2, read.Blips.Count );
 			Blip first = (Blip) read.Blips[0], second = (Blip) read.Blips[1];
 			Assert.AreEqual( new string( 'n', 40000 ) + " OneZero 1234.5678 1235.5678 -1234.5678", first.Name + " " + first.District + " " + first.X + " " + first.Y + " " + first.Z );
-			Assert.AreEqual( " ZeroOne -0.25", second.Name + " " + second.District + " " + second.X );
+			Assert.AreEqual( " WidowsMoor -0.25", second.Name + " " + second.District + " " + second.X );
 			using( FileStream s = File.OpenRead( path ) )
 			{
 				new BlipCollection( s );
