@@ -116,30 +116,30 @@ namespace Velsarex.MXO.Blipper
 
 		public Blip( System.IO.Stream s )
 		{
-			byte[] buffers = new byte[2];
-			s.Read( buffers, 0, 2 );
+			byte[] buffer = new byte[2];
+			s.Read( buffer, 0, 2 );
 			// The prefix is the unsigned count that Write writes. It counts UTF-16 characters, so it
 			// is doubled to get the byte count.
-			int nameLength = checked( BitConverter.ToUInt16(buffers,0)*2 );
+			int nameLength = checked( BitConverter.ToUInt16(buffer,0)*2 );
 			byte[] nameBytes = new byte[nameLength];
 			s.Read( nameBytes, 0, nameLength );
 			Name = System.Text.Encoding.Unicode.GetString( nameBytes, 0, nameLength );
 
-			s.Read( buffers, 0, 1 );
-			byte faceBytes = buffers[0];
+			s.Read( buffer, 0, 1 );
+			byte faceBytes = buffer[0];
 			// Skips a block of one count byte, then count*2 bytes plus one more. Write emits a
 			// count of 1, so 1*2+1 = 3 more bytes are skipped, 4 in all.
 			s.Seek( faceBytes * 2 + 1, System.IO.SeekOrigin.Current );
 
-			buffers = new byte[8];
-			s.Read( buffers, 0, 8 );
-			X = BitConverter.ToDouble( buffers, 0 );
-			s.Read( buffers, 0, 8 );
-			Y = BitConverter.ToDouble( buffers, 0 );
-			s.Read( buffers, 0, 8 );
-			Z = BitConverter.ToDouble( buffers, 0 );
+			buffer = new byte[8];
+			s.Read( buffer, 0, 8 );
+			X = BitConverter.ToDouble( buffer, 0 );
+			s.Read( buffer, 0, 8 );
+			Y = BitConverter.ToDouble( buffer, 0 );
+			s.Read( buffer, 0, 8 );
+			Z = BitConverter.ToDouble( buffer, 0 );
 
-			byte[] buffer = new byte[4];
+			buffer = new byte[4];
 			s.Read( buffer, 0, 4 );
 			try
 			{
@@ -178,7 +178,7 @@ namespace Velsarex.MXO.Blipper
 		private double convertToInternal( int coord )
 		{
 			// No inverse of the ceiling: 250.0 read as 3 is stored back as 300.0.
-			return (double) (coord * 100.0);
+			return coord * 100.0;
 		}
 	}
 }
