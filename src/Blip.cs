@@ -23,8 +23,8 @@ namespace Velsarex.MXO.Blipper
 			{
 				// Write stores the name length as a ushort, so names are capped at 65535
 				// characters to keep the prefix and the text in step.
-				if(value.Length > 65535)
-					_name = value.Substring( 0, 65535 );
+				if(value.Length > ushort.MaxValue)
+					_name = value.Substring( 0, ushort.MaxValue );
 				else
 					_name = value;
 			}

@@ -42,21 +42,21 @@ namespace Velsarex.MXO.Blipper
 
 		public void Write( System.IO.Stream s )
 		{
-			ushort m;
+			ushort count;
 			// The count prefix is a ushort, so any markers beyond 65535 are not written.
-			if( Blips.Count <= 65535 )
-				m = (ushort) Blips.Count;
+			if( Blips.Count <= ushort.MaxValue )
+				count = (ushort) Blips.Count;
 			else
-				m = 65535;
+				count = ushort.MaxValue;
 
-			s.Write( BitConverter.GetBytes( m ), 0, 2 );
+			s.Write( BitConverter.GetBytes( count ), 0, 2 );
 			
 			ushort counter = 0;
 			foreach( Blip b in Blips )
 			{
 				b.Write( s );
 				counter++;
-				if( counter == m )
+				if( counter == count )
 					break;
 			}
 
