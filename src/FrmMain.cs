@@ -140,17 +140,17 @@ namespace Velsarex.MXO.Blipper
 		{
 			try
 			{
-				FileStream output = null;
+				FileStream input = null;
 
 				// Wrap all the actual file opening and processing in a try/catch for its own internal cleanup.
 				try
 				{
 					// The file is opened read-only with read sharing, so another program can read
 					// it at the same time, but nothing can write to it while it is being parsed.
-					output = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
+					input = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
 					// The collection is replaced only after a full parse. If the parse throws, the
 					// old collection, file name and modified flag are all left unchanged.
-					_blipCollection = new BlipCollection(output);
+					_blipCollection = new BlipCollection(input);
 				}
 				catch
 				{
@@ -159,8 +159,8 @@ namespace Velsarex.MXO.Blipper
 				finally
 				{
 					// Either we got an exception, or we succeeded, either way close the file handle.
-					if(output != null)
-						output.Close();
+					if(input != null)
+						input.Close();
 				}
 
 				// Assume we opened it ok, otherwise we would have thrown an exception.
