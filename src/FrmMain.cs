@@ -552,7 +552,7 @@ namespace Velsarex.MXO.Blipper
 		}
 		#endregion
 
-		#region Program Entry
+		#region Windows Form Designer generated code
 
 		/// <summary>This method is required for Windows Form Designer support.</summary>
 		/// <remarks>Do not modify the contents of this method with the code editor.</remarks>
