@@ -139,7 +139,6 @@ namespace Velsarex.MXO.Blipper
 			s.Read( buffer, 0, 8 );
 			Z = BitConverter.ToDouble( buffer, 0 );
 
-			buffer = new byte[4];
 			s.Read( buffer, 0, 4 );
 			try
 			{
